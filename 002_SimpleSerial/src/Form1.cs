@@ -10,12 +10,10 @@ using System.Linq;
 using System.ServiceModel;
 using System.Windows.Forms;
 using System.Drawing;
-using RMCCD.Utilities;
 using System.Diagnostics;
 using System.Net;
 using System.Net.NetworkInformation;
 using UsageLoggingExample;
-using RMCCD;
 namespace SimpleSerial
 {
     public partial class Form1 : Form
