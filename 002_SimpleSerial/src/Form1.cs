@@ -239,9 +239,8 @@ namespace SimpleSerial
 
             //start of logging calls to service
             System.Console.WriteLine("Logging Value= " + allowLogging);
-            // Both branches yield false, so logging and the alive timer are off whatever value the
-            // setting holds.
-            bAllowLogging = (this.allowLogging.Equals("No") ? false : false);
+            // Any value but "No" turns logging and the alive timer on.
+            bAllowLogging = (this.allowLogging.Equals("No") ? false : true);
             if (bAllowLogging)
             {
                 //set the TimeSpan internal.  Default is set to 60 minutes.
