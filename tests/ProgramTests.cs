@@ -61,6 +61,8 @@ namespace Tests
             File.WriteAllText("RMCCDLock1.txt", "");
             File.WriteAllText("Rmccd1UP.txt", "");
 
+            // timerRestart runs from the start, so it finds the lock file while the failed
+            // SYSCNFG check's box waits for its OK.
             Process first = Start("1");
 
             Assert.True(Within(20000, () => !File.Exists("Rmccd1UP.txt")));
