@@ -7,15 +7,6 @@ namespace Tests
 {
     public class LoggingTests
     {
-        // Form1_Load, with logging on, reports the failed check and closes its client; past the
-        // check the client stays open, so the tests give the form an open one.
-        private static Form1 LoadPastTheCheck()
-        {
-            Form1 form = Station.Load();
-            Station.Set(form, "client", new POSLoggingClient());
-            return form;
-        }
-
         [Fact]
         public void AliveAndKilledAreReportedAndAServiceThatIsDownIsBorne()
         {
@@ -25,8 +16,11 @@ namespace Tests
             {
                 Station.OnUiThread(() =>
                 {
-                    using (Form1 form = LoadPastTheCheck())
+                    using (Form1 form = Station.Load())
                     {
+                        // Form1_Load reported the failed check and closed its client; past the
+                        // check the client stays open.
+                        Station.Set(form, "client", new POSLoggingClient());
                         Assert.Equal(5 * 60 * 1000, Station.Get<System.Windows.Forms.Timer>(form, "timerAlive").Interval);
                         Station.Call(form, "timerAlive_Tick", form, EventArgs.Empty);
                         Station.Call(form, "picMain_Click", form, EventArgs.Empty);
@@ -36,10 +30,12 @@ namespace Tests
                     service.Received.Select(m => m.msg_id + " " + m.mod_data));
             }
 
+            // The service is down now: the sends fail and the program carries on.
             Station.OnUiThread(() =>
             {
-                using (Form1 form = LoadPastTheCheck())
+                using (Form1 form = Station.Load())
                 {
+                    Station.Set(form, "client", new POSLoggingClient());
                     Station.Call(form, "timerAlive_Tick", form, EventArgs.Empty);
                     Assert.False(Station.Get<bool>(form, "bOpenConnection"));
                 }

@@ -57,6 +57,9 @@ namespace Tests
         {
             Thread ui = new Thread(() =>
             {
+                // Under Mono, a WCF call made on a thread with WinForms' synchronization context
+                // now and then waits out its timeout (see the README); this thread goes without.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
                 System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
                 closer.Tick += CloseMessageBoxes;
                 closer.Start();
