@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.IO;
@@ -34,7 +33,7 @@ namespace Tests
                     Assert.Equal(7, Station.Get<Panel>(form, "panel1").BackgroundImage.Width);
                     Assert.Equal(Color.FromArgb(red, green, blue).ToArgb(), Station.Get<ListBox>(form, "listOrderItems").BackColor.ToArgb());
                     Assert.Equal(new Point(itemX, itemY), Station.Get<Label>(form, "txtLargeItem").Location);
-                        Assert.Equal("Main St", Station.Get<Label>(form, "txtWelcome").Text);
+                    Assert.Equal("Main St", Station.Get<Label>(form, "txtWelcome").Text);
                     Assert.Equal("0", Station.Get<Label>(form, "txtOcdPort").Text);
                     Assert.True(Station.Pump(() => Station.Get<Label>(form, "lblClock").Text != "00:00:00", 3000));
                 }
@@ -63,13 +62,21 @@ namespace Tests
             }
         }
 
+        // The marketing folder, named literally as Directory calls take it under Mono, holding
+        // a.jpg, five pixels wide.
+        private static string MarketingFolderWithAPicture()
+        {
+            string marketing = "C:\\ocdimages\\marketing";
+            Directory.CreateDirectory(marketing);
+            Station.Picture(Path.Combine(marketing, "a.jpg"), 5);
+            return marketing;
+        }
+
         [Fact]
         public void PicturesAndVideosTakeTurns()
         {
             Station.NewFolder("1");
-            string marketing = "C:\\ocdimages\\marketing";
-            Directory.CreateDirectory(marketing);
-            Station.Picture(Path.Combine(marketing, "a.jpg"), 5);
+            string marketing = MarketingFolderWithAPicture();
             Station.Picture(Path.Combine(marketing, "b.mp4"), 1);
             Station.OnUiThread(() =>
             {
@@ -98,9 +105,7 @@ namespace Tests
         public void MissingStationFolderIsReportedAndZeroSecondsTurnsMarketingOff()
         {
             Station.NewFolder("1");
-            string marketing = "C:\\ocdimages\\marketing";
-            Directory.CreateDirectory(marketing);
-            Station.Picture(Path.Combine(marketing, "a.jpg"), 5);
+            MarketingFolderWithAPicture();
             Station.OnUiThread(() =>
             {
                 using (Form1 form = new Form1 { mktsec = "6", localdrive = "C", image_set = "1" })
