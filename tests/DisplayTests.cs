@@ -43,22 +43,29 @@ namespace Tests
         [Fact]
         public void ClickOnThePicturesOrTheWelcomeExits()
         {
-            foreach (string control in new[] { "picMain", "txtWelcome", "picBoxMarketing" })
+            using (LoggingService service = new LoggingService())
             {
-                Station.NewFolder("1");
-                File.WriteAllText("Rmccd1UP.txt", "");
-                Station.OnUiThread(() =>
+                foreach (string control in new[] { "picMain", "txtWelcome", "picBoxMarketing" })
                 {
-                    using (Form1 form = new Form1())
+                    Station.NewFolder("1");
+                    File.WriteAllText("Rmccd1UP.txt", "");
+                    Station.OnUiThread(() =>
                     {
-                        Station.Set(form, "client", new POSLoggingClient());
-                        Control clicked = Station.Get<Control>(form, control);
-                        MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                        // Laid out in mode L, with logging on, as Form1_Load leaves it.
+                        using (Form1 form = new Form1 { ocdmode = "L", localdrive = "C", ocdin = "0", cpdin = "0" })
+                        {
+                            Station.Call(form, "InitializeElements");
+                            Station.Set(form, "client", new POSLoggingClient());
+                            Station.Set(form, "bAllowLogging", true);
+                            Control clicked = Station.Get<Control>(form, control);
+                            MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
 
-                        Assert.True(Station.RunsUntilExit(() => onClick.Invoke(clicked, new object[] { EventArgs.Empty })), control);
-                        Assert.False(File.Exists("Rmccd1UP.txt"), control);
-                    }
-                });
+                            Assert.True(Station.RunsUntilExit(() => onClick.Invoke(clicked, new object[] { EventArgs.Empty })), control);
+                            Assert.False(File.Exists("Rmccd1UP.txt"), control);
+                        }
+                    });
+                }
+                Assert.Equal(3, service.Received.Count(m => m.msg_id == 3));
             }
         }
 

@@ -131,19 +131,29 @@ namespace Tests
         }
 
         // Runs a message loop, as Program.Main does, and does act in it; true when the program
-        // ends the loop with Application.Exit within five seconds.
+        // ends the loop with Application.Exit within five seconds. What act throws is rethrown.
         public static bool RunsUntilExit(Action act)
         {
             bool exited = true;
+            Exception failure = null;
             ApplicationContext program = new ApplicationContext();
             System.Windows.Forms.Timer start = new System.Windows.Forms.Timer { Interval = 50 };
             System.Windows.Forms.Timer limit = new System.Windows.Forms.Timer { Interval = 5000 };
-            start.Tick += delegate { start.Stop(); act(); };
+            start.Tick += delegate
+            {
+                start.Stop();
+                try { act(); }
+                catch (Exception e) { failure = e; }
+            };
             limit.Tick += delegate { exited = false; program.ExitThread(); };
             start.Start();
             limit.Start();
             Application.Run(program);
             limit.Stop();
+            if (failure != null)
+            {
+                ExceptionDispatchInfo.Capture(failure).Throw();
+            }
             return exited;
         }
 

@@ -590,8 +590,7 @@ namespace SimpleSerial
             try
             {
                 // Mode L moves the large item text across the top at 50 pt and shifts the other
-                // controls down. It adds a second picMain click handler; both handlers run the
-                // same exit path.
+                // controls down.
                 if (ocdmode == "L")
                 {
                     txtLargeItem.AutoSize = true;
@@ -629,7 +628,6 @@ namespace SimpleSerial
                     picMain.TabIndex = 14;
                     picMain.TabStop = false;
                     picMain.Tag = "Click to exit RmCustomer Display";
-                    picMain.Click += new System.EventHandler(this.picMain_Click);
 
                 }
             }
