@@ -1,7 +1,11 @@
 // Stand-in for System.IO.Ports.SerialPort off Windows. Mono's own can't serve this code (setting
 // DiscardNull throws NotImplementedException, and Open() fails on a virtual port's DTR/RTS
 // ioctl), and there is no serial hardware here. This one opens PortName as a path, such as a
-// socat pty link named COM9 in the working folder, and reads it on a thread of its own.
+// socat pty link named COM9 in the working folder, and reads it on a thread of its own. It raises
+// DataReceived through the SynchronizationContext current when Open() is called (the window's,
+// as InitializeElements opens the ports), since Mono's WinForms can't scroll a control from a
+// second thread; without one, on the thread pool. A handler that waits in ReadTo holds the
+// window until what it waits for arrives; the reader thread still reads.
 using System.ComponentModel;
 using System.Text;
 using System.Threading;
@@ -19,6 +23,7 @@ namespace System.IO.Ports
         private readonly StringBuilder received = new StringBuilder();
         private readonly object raising = new object();
         private FileStream stream;
+        private SynchronizationContext context;
 
         public SerialPort(IContainer container)
         {
@@ -47,6 +52,7 @@ namespace System.IO.Ports
         public void Open()
         {
             stream = new FileStream(PortName, FileMode.Open, FileAccess.ReadWrite);
+            context = SynchronizationContext.Current;
             new Thread(ReadLoop) { IsBackground = true }.Start();
         }
 
@@ -95,18 +101,16 @@ namespace System.IO.Ports
                         }
                         Monitor.PulseAll(received);
                     }
-                    // Handlers run one at a time on the thread pool, so one that waits in ReadTo
+                    // Handlers run one at a time off this thread, so one that waits in ReadTo
                     // doesn't stop this thread from reading what it waits for.
-                    ThreadPool.QueueUserWorkItem(delegate
+                    if (context != null)
                     {
-                        lock (raising)
-                        {
-                            if (BytesToRead > 0 && DataReceived != null)
-                            {
-                                DataReceived(this, new SerialDataReceivedEventArgs());
-                            }
-                        }
-                    });
+                        context.Post(Raise, null);
+                    }
+                    else
+                    {
+                        ThreadPool.QueueUserWorkItem(Raise);
+                    }
                 }
             }
             catch (IOException)
@@ -114,6 +118,17 @@ namespace System.IO.Ports
             }
             catch (ObjectDisposedException)
             {
+            }
+        }
+
+        private void Raise(object state)
+        {
+            lock (raising)
+            {
+                if (BytesToRead > 0 && DataReceived != null)
+                {
+                    DataReceived(this, new SerialDataReceivedEventArgs());
+                }
             }
         }
 

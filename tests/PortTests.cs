@@ -1,5 +1,7 @@
 using System.Drawing;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using SimpleSerial;
 using Xunit;
@@ -58,21 +60,26 @@ namespace Tests
             {
                 Station.OnUiThread(() =>
                 {
-                    using (Form1 form = Station.Shown(new Form1 { ocdin = "9", cpdin = "7", localdrive = "C", ocdmode = "M", change_due_delay = "1", diagmode = "Y" }))
+                    using (Form1 form = Station.Shown(new Form1 { ocdin = "9", cpdin = "7", localdrive = "C", ocdmode = "7", change_due_delay = "1", diagmode = "Y" }))
                     {
+                        // The program's window thread carries WinForms' context when it opens the ports.
+                        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                         Station.Call(form, "InitializeElements");
+                        SynchronizationContext.SetSynchronizationContext(null);
                         TextBox change = Station.Get<TextBox>(form, "txtChange");
                         PictureBox tender = Station.Get<PictureBox>(form, "picTender");
                         Panel panel = Station.Get<Panel>(form, "panelChange");
+                        // Mono's WinForms hangs now and then when a scrolled text box is touched from
+                        // another thread, so the panel must be shown and hidden on this one.
+                        List<Thread> threads = new List<Thread>();
+                        panel.VisibleChanged += delegate { threads.Add(Thread.CurrentThread); };
 
                         pole.Write("Cash    20.00\r\n");
                         Assert.True(Station.Pump(() => tender.Image != null));
                         Assert.Equal(4, tender.Image.Width);
 
                         pole.Write("Change   5.00");
-                        // The handler runs on the port's thread and lays the panel out for mode M last.
-                        // (Mono drops a size set from there, so the panel's place is looked at.)
-                        Assert.True(Station.Pump(() => panel.Visible && panel.Location == new Point(3, 430)));
+                        Assert.True(Station.Pump(() => panel.Visible && panel.Location == new Point(39, 280)));
                         Assert.True(tender.Visible);
                         Assert.EndsWith("Cash    20.00\r\nChange   5.00", change.Text);
                         Assert.EndsWith("Cash    20.00\r\nChange   5.00Chg Delay = 1000", Station.Get<TextBox>(form, "txtPoleDiag").Text);
@@ -80,7 +87,8 @@ namespace Tests
                         Assert.True(Station.Pump(() => !panel.Visible, 3000));
                         Assert.Equal("", change.Text);
                         Assert.False(tender.Visible);
-                        Assert.True(Station.Get<Timer>(form, "timerImage").Enabled);
+                        Assert.True(Station.Get<System.Windows.Forms.Timer>(form, "timerImage").Enabled);
+                        Assert.Equal(new[] { Thread.CurrentThread, Thread.CurrentThread }, threads);
                     }
                 });
             }

@@ -51,8 +51,8 @@ namespace SimpleSerial
         public Form1()
         {
             InitializeComponent();
-            // The serial-port and System.Timers handlers update controls from other threads. This
-            // switch turns off the WinForms cross-thread check they would otherwise trip.
+            // The serial-port handlers update controls from other threads. This switch turns off
+            // the WinForms cross-thread check they would otherwise trip.
             CheckForIllegalCrossThreadCalls = false;
         }
 
@@ -1320,6 +1320,7 @@ namespace SimpleSerial
             changeTimer = new System.Timers.Timer(value);
             changeTimer.AutoReset = true;
             changeTimer.Elapsed += new ElapsedEventHandler(OnTimerElapsed);
+            changeTimer.SynchronizingObject = this;
             changeTimer.Interval = value;
             changeTimer.Enabled = true;
             changeTimer.Start();
@@ -1333,8 +1334,8 @@ namespace SimpleSerial
         }
 
         /// <summary>
-        /// This runs on a thread-pool thread. The timer disposes itself after the first tick, so
-        /// the change panel is hidden once for each tender.
+        /// This runs on the form's thread. The timer disposes itself after the first tick, so the
+        /// change panel is hidden once for each tender.
         /// </summary>
         private void OnTimerElapsed(Object source, ElapsedEventArgs e)
         {
