@@ -50,8 +50,13 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void TenderAndChangeAreShownUntilTheDelayEnds()
+        // The program's window thread carries WinForms' context when it opens the ports, and the
+        // stand-in raises the port's events through it; the real port raises them on a thread of
+        // its own, as the stand-in does without that context.
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TenderAndChangeAreShownUntilTheDelayEnds(bool windowsContext)
         {
             Station.NewFolder("1");
             Station.Picture("C:\\ocdimages\\system\\currency.jpg", 4);
@@ -62,8 +67,10 @@ namespace Tests
                 {
                     using (Form1 form = Station.Shown(new Form1 { ocdin = "9", cpdin = "7", localdrive = "C", ocdmode = "7", change_due_delay = "1", diagmode = "Y" }))
                     {
-                        // The program's window thread carries WinForms' context when it opens the ports.
-                        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                        if (windowsContext)
+                        {
+                            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                        }
                         Station.Call(form, "InitializeElements");
                         SynchronizationContext.SetSynchronizationContext(null);
                         TextBox change = Station.Get<TextBox>(form, "txtChange");
@@ -84,11 +91,21 @@ namespace Tests
                         Assert.EndsWith("Cash    20.00\r\nChange   5.00", change.Text);
                         Assert.EndsWith("Cash    20.00\r\nChange   5.00Chg Delay = 1000", Station.Get<TextBox>(form, "txtPoleDiag").Text);
 
+                        // A second tender within the delay.
+                        pole.Write("Change   1.00");
+                        Assert.True(Station.Pump(() => change.Text.EndsWith("Change   1.00")));
+
                         Assert.True(Station.Pump(() => !panel.Visible, 3000));
                         Assert.Equal("", change.Text);
                         Assert.False(tender.Visible);
                         Assert.True(Station.Get<System.Windows.Forms.Timer>(form, "timerImage").Enabled);
                         Assert.Equal(new[] { Thread.CurrentThread, Thread.CurrentThread }, threads);
+
+                        // No timer of an earlier tender clears the next one's lines.
+                        pole.Write("Visa     6.21\r\n");
+                        Assert.True(Station.Pump(() => change.Text == "Visa     6.21\r\n"));
+                        Station.Pump(() => false, 1500);
+                        Assert.Equal("Visa     6.21\r\n", change.Text);
                     }
                 });
             }

@@ -51,8 +51,8 @@ namespace SimpleSerial
         public Form1()
         {
             InitializeComponent();
-            // The serial-port handlers update controls from other threads. This switch turns off
-            // the WinForms cross-thread check they would otherwise trip.
+            // The pole-display handler and the System.Timers handlers that touch controls run on
+            // the window's thread. This switch turns off the WinForms cross-thread check.
             CheckForIllegalCrossThreadCalls = false;
         }
 
@@ -1002,8 +1002,13 @@ namespace SimpleSerial
         {
             // ReadExisting returns whatever bytes have arrived, which may be part of a message.
             // The text is appended to txtChange, and the keyword checks below look only at this
-            // chunk, so a word split across two reads is not matched. Like serialPort1's handler,
-            // this runs on a serial-port thread.
+            // chunk, so a word split across two reads is not matched. The port raises this on a
+            // serial-port thread; it runs again on the window's thread.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new SerialDataReceivedEventHandler(serialPort3_DataReceived), sender, e);
+                return;
+            }
             ChangeDue = serialPort3.ReadExisting();
             txtChange.Text = txtChange.Text + ChangeDue;
             if (diagmode == "Y")
@@ -1314,6 +1319,8 @@ namespace SimpleSerial
             {
                 value = value * 1000;
             }
+            // The timer of an earlier tender still running is stopped, so only the newest clears.
+            if (changeTimer != null) { changeTimer.Dispose(); }
             // If change_due_delay does not parse, value is 0, and the Timer constructor rejects an
             // interval of 0. A successful parse gives milliseconds; for example, "15" becomes
             // 15000.
@@ -1335,7 +1342,7 @@ namespace SimpleSerial
 
         /// <summary>
         /// This runs on the form's thread. The timer disposes itself after the first tick, so the
-        /// change panel is hidden once for each tender.
+        /// change panel is hidden once, after the newest tender's delay.
         /// </summary>
         private void OnTimerElapsed(Object source, ElapsedEventArgs e)
         {
@@ -1436,6 +1443,7 @@ namespace SimpleSerial
         {
             MktRestartTimer = new System.Timers.Timer(5000);
             MktRestartTimer.Elapsed += new ElapsedEventHandler(OnTimer3Elapsed);
+            MktRestartTimer.SynchronizingObject = this;
             MktRestartTimer.Interval = 5000;
             MktRestartTimer.Enabled = true;
         }
