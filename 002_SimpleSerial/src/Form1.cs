@@ -427,7 +427,7 @@ namespace SimpleSerial
             System.Timers.Timer myTimer = new System.Timers.Timer();
             myTimer.AutoReset = true;
             panelChange.Visible = false;
-            q = new Queue(4096);
+            q = Queue.Synchronized(new Queue(4096));
             qC = new Queue(2048);
             txtChange.Location = new Point(-5000, -5000);
             picTender.Visible = false;
@@ -989,8 +989,8 @@ namespace SimpleSerial
                 // separate queue entry. This handler runs on a serial-port thread, not the UI
                 // thread.
                 RxString = serialPort1.ReadTo("\x03");//read RxString//this returns first Rxstring after bytestoread>0
-                // The queue hands packets from the serial thread to the UI thread, where
-                // timerDequeItems drains it every 500 ms. The queue is created in
+                // The synchronized queue hands packets from the serial thread to the UI thread,
+                // where timerDequeItems drains it every 500 ms. The queue is created in
                 // InitializeElements, which runs after the port settings are applied.
                 q.Enqueue(RxString);//binds RxString to thread
                 
