@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Windows.Forms;
 using SimpleSerial;
@@ -49,12 +48,12 @@ namespace Tests
             Station.Settings("rmccd1.xml", aliveTimer: "hourly");
             Station.OnUiThread(() =>
             {
-                using (Form1 form = new Form1())
+                using (Form1 form = Station.Load())
                 {
-                    // allowLogging, after aliveTimer, is left unread, and Form1_Load stops where it
-                    // reads it; Program's handlers log that.
-                    Assert.Throws<NullReferenceException>(() => Station.Call(form, "Form1_Load", form, EventArgs.Empty));
-
+                    // allowLogging, after aliveTimer, is left unread: logging stays off, and
+                    // Form1_Load goes on to the check.
+                    Assert.Equal(new[] { "RMCCD: SYSCNFG Check Failed. Exiting." }, Station.Boxes);
+                    Assert.False(Station.Get<Timer>(form, "timerAlive").Enabled);
                     Assert.Contains("FormatException", Station.Get<Label>(form, "txtWelcome").Text);
                     Assert.Equal("Y", form.diagmode);
                     Assert.Null(form.display_name);

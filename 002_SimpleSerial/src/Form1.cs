@@ -27,7 +27,7 @@ namespace SimpleSerial
         public string itemname;
         public int bytes;
         public string mktsec, ocdin, cpdin, syscolor, ocdmode, ocdregion, modmode, localdrive, diagmode, change_due_delay;
-        public string store_name, display_name, serial_number, allowLogging;
+        public string store_name, display_name, serial_number, allowLogging = "No";
         public string image_set;
         public string p;
         public int aliveTimer;
@@ -893,7 +893,7 @@ namespace SimpleSerial
                 string fileExtension = Path.GetExtension(path);
                 // Video types go to the media player, which stops picture rotation until playback
                 // ends. Extension checks are case-sensitive, so only the listed spellings match.
-                if (fileExtension == ".MPG" || fileExtension == ".MOV" || fileExtension == ".AVI" || fileExtension == ".mpg" || fileExtension == ".mp4" || fileExtension == ".MP4" || fileExtension == ".mov" || fileExtension == ".avi" || fileExtension == ".wmv" || fileExtension == ".WMV")
+                if (fileExtension == ".MPG" || fileExtension == ".MOV" || fileExtension == ".AVI" || fileExtension == ".mpg" || fileExtension == ".mp4" || fileExtension == ".MP4" || fileExtension == ".mov" || fileExtension == ".avi" || fileExtension == ".wmv" || fileExtension == ".WMV" || fileExtension == ".mpeg" || fileExtension == ".MPEG")
                 {
                     timerImage.Stop();
                     picBoxMarketing.Visible = false;
@@ -916,6 +916,7 @@ namespace SimpleSerial
                 {
                     picBoxMarketing.Visible = true;
                     Image image = Image.FromFile(path);
+                    if (picBoxMarketing.Image != null) { picBoxMarketing.Image.Dispose(); }
                     picBoxMarketing.Image = image;
 
                 }
