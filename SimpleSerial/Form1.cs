@@ -293,7 +293,7 @@ namespace SimpleSerial
                     rlm.serial = "No syscnfg found.";
                 }
                 rlm.mod_data = "SYSCNFG Check Failed";
-                rlm.msg_id = -1;
+                rlm.msg_id = Constants.MSG_GENERIC_ERR;
                 if (bAllowLogging)
                 {
                     try
@@ -312,7 +312,7 @@ namespace SimpleSerial
             rlm.store_name = store_name;
             rlm.serial = serial_number;
             rlm.mod_data = "Station " + args[1] + " Started";
-            rlm.msg_id = 1;
+            rlm.msg_id = Constants.MSG_STARTED;
             if (bAllowLogging)
             {
                 try
@@ -332,7 +332,7 @@ namespace SimpleSerial
                 if (p.Length == 0)
                 {
                     rlm.mod_data = "Ocd Spooler not running!";
-                    rlm.msg_id = -2;
+                    rlm.msg_id = Constants.MSG_REQ_PROG_MISSING;
                     if (bAllowLogging)
                     {
                         try
@@ -1462,7 +1462,7 @@ namespace SimpleSerial
             if (bOpenConnection && bAllowLogging)
             {
                 rlm.mod_data = "Station " + args[1] + " has been killed.";
-                rlm.msg_id = 3;
+                rlm.msg_id = Constants.MSG_KILLED;
                 try
                 {
                     client.messageReceived(rlm);
@@ -1483,7 +1483,7 @@ namespace SimpleSerial
             if (this.bIsAlive && this.bAllowLogging)
             {
                 rlm.mod_data = "Station " + args[1] + " is alive";
-                rlm.msg_id = 2;
+                rlm.msg_id = Constants.MSG_ALIVE;
                 // After a failed send, the next tick sets bOpenConnection true without sending,
                 // and the tick after that tries again.
                 try
