@@ -390,7 +390,7 @@ namespace SimpleSerial
             // 
             this.timerDequeItems.Enabled = true;
             this.timerDequeItems.Interval = 500;
-            this.timerDequeItems.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timerDequeItems.Tick += new System.EventHandler(this.timerDequeItems_Tick);
             // 
             // timerClock
             // 

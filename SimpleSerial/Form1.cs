@@ -29,7 +29,7 @@ namespace SimpleSerial
         public string mktsec, ocdin, cpdin, syscolor, ocdmode, ocdregion, modmode, localdrive, diagmode, change_due_delay;
         public string store_name, display_name, serial_number, allowLogging = "No";
         public string image_set;
-        public string p;
+        public string stationFolder;
         public int aliveTimer;
         private string[] folderFile;
         private int selected;
@@ -730,10 +730,10 @@ namespace SimpleSerial
              * This code will allow you to put this form on a specified monitor
              */
             Screen[] screens = Screen.AllScreens;
-            Screen myKsk = null;
+            Screen displayScreen = null;
             if (screens.Length == 1)
             {
-                myKsk = Screen.PrimaryScreen;
+                displayScreen = Screen.PrimaryScreen;
             }
             else
             {
@@ -741,14 +741,14 @@ namespace SimpleSerial
                 {
                     if (!scn.Primary)
                     {
-                        myKsk = scn;
+                        displayScreen = scn;
                         break;
                     }
                 }
             }
             // The form goes to the first non-primary screen, or to the primary screen when only
             // one exists.
-            this.Location = myKsk.Bounds.Location;
+            this.Location = displayScreen.Bounds.Location;
             /*
              * End monitor code
              */
@@ -812,8 +812,8 @@ namespace SimpleSerial
                 {
                     // With per-station images enabled, the folder is marketing\<station>, where
                     // the station number is the first command-line argument.
-                    p = "\\" + args[1];
-                    if (!System.IO.Directory.Exists(this.localdrive + ":" + "\\ocdimages\\marketing" + this.p))
+                    stationFolder = "\\" + args[1];
+                    if (!System.IO.Directory.Exists(this.localdrive + ":" + "\\ocdimages\\marketing" + this.stationFolder))
                     {
                         System.Windows.Forms.MessageBox.Show("This is Station #" + args[1] + "\nImages Folder is Missing. Station Images is enabled but\n \\ocdimages\\marketing\\" + args[1] +
                             "  does not exist.\n\n\r\nActions:\na. Disable 'Station Images' in RmCCDsetup, OR \nb. Create image folder: \\ocdimages\\marketing\\" + args[1] + "\n\nTerminating application", "Station Marketing Images Error",
@@ -823,40 +823,40 @@ namespace SimpleSerial
                 }
                 else
                 {
-                    p = "";
+                    stationFolder = "";
                 }
                 
                 //----------end station code-----------
 
                 //----------begin code for jpg ---------
 
-                jpgFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + p, "*.jpg");
+                jpgFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + stationFolder, "*.jpg");
 
                 //----------end code for jpg -----------
 
                 //----------begin code for mp4 ---------
 
-                mp4Files = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + p, "*.mp4");
+                mp4Files = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + stationFolder, "*.mp4");
 
                 //----------end code for mp4 -----------
 
                 //----------begin code for bmp ---------
 
-                bmpFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + p, "*.bmp");
+                bmpFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + stationFolder, "*.bmp");
 
                 //----------end code for bmp -----------
 
                 //----------begin code for fla ---------
 
-                flaFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + p, "*.swf");
+                flaFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + stationFolder, "*.swf");
 
                 //---------#####begin code for avi, wmv, mpg, mpeg-----------
 
-                aviFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + p, "*.avi");
-                wmvFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + p, "*.wmv");
-                mpgFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + p, "*.mpg");
-                mpegFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + p, "*.mpeg");
-                System.Console.WriteLine(localdrive + ":" + "\\ocdimages\\marketing" + p, "*.mpeg");
+                aviFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + stationFolder, "*.avi");
+                wmvFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + stationFolder, "*.wmv");
+                mpgFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + stationFolder, "*.mpg");
+                mpegFiles = System.IO.Directory.GetFiles(localdrive + ":" + "\\ocdimages\\marketing" + stationFolder, "*.mpeg");
+                System.Console.WriteLine(localdrive + ":" + "\\ocdimages\\marketing" + stationFolder, "*.mpeg");
 
                 //---------#####end code for avi, wmv, mpg, mpeg-----------
                 folderFile = new string[jpgFiles.Length + mp4Files.Length + bmpFiles.Length + flaFiles.Length + aviFiles.Length + wmvFiles.Length + mpgFiles.Length + mpegFiles.Length];
@@ -1275,7 +1275,7 @@ namespace SimpleSerial
             picTender.Refresh();
         }//ClearAll
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerDequeItems_Tick(object sender, EventArgs e)
         {
 
             if (!bFailed)
@@ -1357,12 +1357,12 @@ namespace SimpleSerial
         public void SyncImagesTimer()
         {
             SyncTimer = new System.Timers.Timer(6000);
-            SyncTimer.Elapsed += new ElapsedEventHandler(OnTimer2Elapsed);
+            SyncTimer.Elapsed += new ElapsedEventHandler(OnSyncTimerElapsed);
             SyncTimer.Interval = 6000;
             SyncTimer.Enabled = true;
         }
 
-        private void OnTimer2Elapsed(Object source, ElapsedEventArgs e)
+        private void OnSyncTimerElapsed(Object source, ElapsedEventArgs e)
         {
             // Check if directories are the same.
             string dir1 = ".\\\\ocdimages\\";
@@ -1443,13 +1443,13 @@ namespace SimpleSerial
         public void RestartMktgTimer()
         {
             MktRestartTimer = new System.Timers.Timer(5000);
-            MktRestartTimer.Elapsed += new ElapsedEventHandler(OnTimer3Elapsed);
+            MktRestartTimer.Elapsed += new ElapsedEventHandler(OnMktRestartTimerElapsed);
             MktRestartTimer.SynchronizingObject = this;
             MktRestartTimer.Interval = 5000;
             MktRestartTimer.Enabled = true;
         }
 
-        private void OnTimer3Elapsed(Object source, ElapsedEventArgs e)
+        private void OnMktRestartTimerElapsed(Object source, ElapsedEventArgs e)
         {
             Marketing();
             MktRestartTimer.Stop();
