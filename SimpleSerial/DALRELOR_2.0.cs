@@ -1,12 +1,7 @@
 using System;
 using System.IO;
-using System.Threading;
-using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
-using SimpleSerial;
 
 namespace SimpleSerial
 {

@@ -240,7 +240,7 @@ namespace SimpleSerial
             //start of logging calls to service
             System.Console.WriteLine("Logging Value= " + allowLogging);
             // Any value but "No" turns logging and the alive timer on.
-            bAllowLogging = (this.allowLogging.Equals("No") ? false : true);
+            bAllowLogging = !this.allowLogging.Equals("No");
             if (bAllowLogging)
             {
                 //set the TimeSpan internal.  Default is set to 60 minutes.
@@ -254,8 +254,7 @@ namespace SimpleSerial
             }
 
             client = new POSLoggingClient();
-            string strHostName = "";
-            strHostName = Dns.GetHostName();
+            string strHostName = Dns.GetHostName();
             IPHostEntry IPEntry = Dns.GetHostEntry(strHostName);
             IPAddress[] Addr = IPEntry.AddressList;
             // If the first address string is empty, the last address in the list is used instead.
@@ -424,8 +423,6 @@ namespace SimpleSerial
             //load images into picturebox:marketing
             Marketing();
 
-            System.Timers.Timer myTimer = new System.Timers.Timer();
-            myTimer.AutoReset = true;
             panelChange.Visible = false;
             q = Queue.Synchronized(new Queue(4096));
             qC = new Queue(2048);
@@ -661,12 +658,12 @@ namespace SimpleSerial
                     panel1.MinimumSize = new Size(800, 480);
                     panel1.Size = new Size(800, 480);
                     //whats new label
-                    txtWelcome.Font = new Font("Arial", 14.25F, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                    txtWelcome.Font = new Font("Arial", 14.25F, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
                     txtWelcome.Location = new Point(46, 4);
                     txtWelcome.Size = new Size(380, 24);
 
                     //currency/Item name
-                    txtLargeItem.Font = new Font("Arial", 18F, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                    txtLargeItem.Font = new Font("Arial", 18F, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
                     txtLargeItem.Location = new Point(34, 218);
                     txtLargeItem.MaximumSize = new Size(392, 32);
                     txtLargeItem.MinimumSize = new Size(392, 48);
@@ -1072,7 +1069,7 @@ namespace SimpleSerial
                     txtChange.Location = new System.Drawing.Point(146, 298);
                     txtChange.Size = new System.Drawing.Size(314, 115);
 
-                    txtChange.Font = new System.Drawing.Font("PrimaSansMono BT", 19.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                    txtChange.Font = new System.Drawing.Font("PrimaSansMono BT", 19.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 
                     picTender.Location = new System.Drawing.Point(0, 298);
                     picTender.Size = new System.Drawing.Size(144, 145);
@@ -1207,9 +1204,9 @@ namespace SimpleSerial
                 itemname = itemname.Remove(25, 8);
                 itemname = itemname.Trim();
                 txtLargeItem.Visible = true;
-                if (File.Exists(localdrive + ":" + "\\ocdimages\\" + itemname.ToString() + ".jpg"))
+                if (File.Exists(localdrive + ":" + "\\ocdimages\\" + itemname + ".jpg"))
                 {
-                    picMain.Image = new Bitmap(localdrive + ":" + "\\ocdimages\\" + itemname.ToString() + ".jpg");//sets the picture tp the appropriate .jpg in ocdimages
+                    picMain.Image = new Bitmap(localdrive + ":" + "\\ocdimages\\" + itemname + ".jpg");//sets the picture tp the appropriate .jpg in ocdimages
                 }
                 else if (File.Exists(localdrive + ":" + "\\ocdimages\\system\\welcome.jpg"))
                 {
@@ -1287,9 +1284,7 @@ namespace SimpleSerial
 
         private void timerClock_Tick_1(object sender, EventArgs e)
         {
-            DateTime localDate = DateTime.Now;
-            string timeval = localDate.ToString("h:mm:ss tt");
-            lblClock.Text = timeval;
+            lblClock.Text = DateTime.Now.ToString("h:mm:ss tt");
         }
 
 
@@ -1505,12 +1500,12 @@ namespace SimpleSerial
         {
             // Clicking the welcome label or the marketing picture exits the same way as clicking
             // picMain.
-            this.picMain_Click(2, e);
+            this.picMain_Click(sender, e);
         }
 
         private void picBoxMarketing_Click(object sender, EventArgs e)
         {
-            this.picMain_Click(2, e);
+            this.picMain_Click(sender, e);
         }
         //***LOGGING METHODS END HERE***//
 
@@ -1529,8 +1524,7 @@ namespace SimpleSerial
 
             public int GetHashCode(FileInfo fi)
             {
-                string s = String.Format("{0}{1}", fi.Name, fi.Length);
-                return s.GetHashCode();
+                return String.Format("{0}{1}", fi.Name, fi.Length).GetHashCode();
             }
         }
     }
